@@ -1,0 +1,32 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EvroRen.Tests
+{
+	/// <summary>
+	/// Each test starts on a database built afresh with sqlite3 from 001_EvroRenModel/EvroRen.sql,
+	/// in the file that the App.config's ConnectionString names.
+	/// </summary>
+	public abstract class DatabaseTest
+	{
+		protected DatabaseTest()
+		{
+			string connection = ConfigurationManager.AppSettings["ConnectionString"];
+			string file = connection.Substring(connection.IndexOf('=') + 1);
+			File.Delete(file);
+			string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvroRen.sql");
+			ProcessStartInfo start = new ProcessStartInfo("sqlite3", "\"" + file + "\" \".read '" + schema + "'\"");
+			start.UseShellExecute = false;
+			using (Process sqlite = Process.Start(start))
+			{
+				sqlite.WaitForExit();
+				Assert.Equal(0, sqlite.ExitCode);
+			}
+		}
+	}
+}

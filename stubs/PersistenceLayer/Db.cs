@@ -14,6 +14,12 @@ namespace PersistenceLayer
 	/// </summary>
 	internal static class Db
 	{
+		/// <summary>
+		/// The calling program's config file names the database, as a site's Web.config would. It is
+		/// read once: under Mono, System.Web can swap the configuration system once a cookie is made.
+		/// </summary>
+		private static readonly string connectionString = ConfigurationManager.AppSettings["ConnectionString"];
+
 		/// <summary>The connection of the Transaction being processed on this thread, if any.</summary>
 		[ThreadStatic]
 		private static SqliteConnection shared;
@@ -76,10 +82,9 @@ namespace PersistenceLayer
 			}
 		}
 
-		/// <summary>The calling program's config file names the database, as a site's Web.config would.</summary>
 		private static SqliteConnection Open()
 		{
-			SqliteConnection conn = new SqliteConnection(ConfigurationManager.AppSettings["ConnectionString"]);
+			SqliteConnection conn = new SqliteConnection(connectionString);
 			conn.Open();
 			return conn;
 		}

@@ -14,9 +14,11 @@ namespace EvroRen.Tests
 	/// </summary>
 	public abstract class DatabaseTest
 	{
+		/// <summary>Read once, before any test makes a cookie (see the replacement's Db).</summary>
+		private static readonly string connection = ConfigurationManager.AppSettings["ConnectionString"];
+
 		protected DatabaseTest()
 		{
-			string connection = ConfigurationManager.AppSettings["ConnectionString"];
 			string file = connection.Substring(connection.IndexOf('=') + 1);
 			File.Delete(file);
 			string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvroRen.sql");

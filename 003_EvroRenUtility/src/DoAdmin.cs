@@ -42,6 +42,7 @@ namespace EvroRen.Utility
 				RetrieveCriteria RCAdmin = new RetrieveCriteria(typeof(AdminEntity));
 				Condition condition = RCAdmin.GetNewCondition();
 				condition.AddEqualTo("AdminName", adminName);
+				condition.AddNotEqualTo("AdminId", adminId);
 				EntityObject entity = RCAdmin.AsEntity();
 				if (entity == null)
 				{
@@ -100,6 +101,8 @@ namespace EvroRen.Utility
 				{
 					ck.Expires=DateTime.Now.AddDays(CookieTime);
 				}
+				if (HttpContext.Current != null)
+					HttpContext.Current.Response.Cookies.Add(ck);
 				Admin.Save();
 				return true;
 			}

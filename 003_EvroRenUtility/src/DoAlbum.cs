@@ -64,6 +64,7 @@ namespace EvroRen.Utility
 				Condition condition = RCAlbum.GetNewCondition();
 				condition.AddEqualTo("A_Name", aName);
 				condition.AddEqualTo("A_SingerId", aSingerId);
+				condition.AddNotEqualTo("A_Id", aId);
 				EntityObject entity = RCAlbum.AsEntity();
 				if (entity == null)
 				{

@@ -185,8 +185,8 @@ namespace EvroRen.Utility
 				if (music.IsPersistent)
 				{
 					music.M_Hits+=1;	
+					music.Save();
 				}
-				music.Save();
 			}
 		}
 		#endregion

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using EvroRen.Utility;
 using Xunit;
 
@@ -23,11 +22,6 @@ namespace EvroRen.Tests
 		private static bool AddMusic(string name, int albumId, int classId = 1, bool top = false, int hits = 0)
 		{
 			return DoMusic.AddMusic(name, 1, "Ann", classId, "Pop", albumId, "First", "words", top, hits, "a.mp3", "b.mp3");
-		}
-
-		private static string Names(DataTable table, string column)
-		{
-			return string.Join(",", table.Rows.Cast<DataRow>().Select(row => row[column]));
 		}
 
 		[Fact]

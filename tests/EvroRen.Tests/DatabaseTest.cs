@@ -1,7 +1,9 @@
 using System;
 using System.Configuration;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,6 +31,12 @@ namespace EvroRen.Tests
 				sqlite.WaitForExit();
 				Assert.Equal(0, sqlite.ExitCode);
 			}
+		}
+
+		/// <summary>One column of every row, joined with commas.</summary>
+		protected static string Names(DataTable table, string column)
+		{
+			return string.Join(",", table.Rows.Cast<DataRow>().Select(row => row[column]));
 		}
 	}
 }

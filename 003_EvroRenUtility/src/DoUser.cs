@@ -111,7 +111,7 @@ namespace EvroRen.Utility
             site.Save();
             foreach (string s in sList)
             {
-                if (sMoney > Convert.ToInt32(s.Split('$')[1]))
+                if (sMoney >= Convert.ToInt32(s.Split('$')[1]))
                     sLevel = s.Split('$')[0];
             }
         }
@@ -166,7 +166,7 @@ namespace EvroRen.Utility
         private static string getUserLevel(int uMoney)
         {
             string _lname = "";
-            int _level = 0;
+            int _level = -1;
             EvroRen.Model.SiteEntity site = DoSite.GetSite();
             string[] lList = site.SiteLevel.Split('|');
             foreach (string s in lList)

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Runtime.CompilerServices;
 using PersistenceLayer;
 using EvroRen.Model;
 
@@ -69,6 +70,7 @@ namespace EvroRen.Utility
         /// <param name="vId">唯一标识</param>
         /// <param name="vData">求叠加数据</param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static bool AddData(int vId, string vData)
         {
             string[] arr;

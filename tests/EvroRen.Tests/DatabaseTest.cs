@@ -11,7 +11,7 @@ using Xunit;
 namespace EvroRen.Tests
 {
 	/// <summary>
-	/// Each test starts on a database built afresh with sqlite3 from 001_EvroRenModel/EvroRen.sql,
+	/// Each test starts on a database built afresh with sqlite3 from EvroRen.Model/EvroRen.sql,
 	/// in the file that the App.config's ConnectionString names.
 	/// </summary>
 	public abstract class DatabaseTest

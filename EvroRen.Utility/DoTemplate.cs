@@ -61,13 +61,13 @@ namespace EvroRen.Utility
         /// <returns></returns>
         public static bool DelTemplate(int tId)
         {
-            TemplateEntity style = new TemplateEntity();
-            style.T_Id = tId;
-            style.T_Using = false;
-            style.Retrieve();
-            if (style.IsPersistent)
+            TemplateEntity template = new TemplateEntity();
+            template.T_Id = tId;
+            template.T_Using = false;
+            template.Retrieve();
+            if (template.IsPersistent)
             {
-                style.Delete();
+                template.Delete();
                 return true;
             }
             return false;
@@ -80,20 +80,20 @@ namespace EvroRen.Utility
         /// <returns></returns>
         public static bool SetUsing(int tId)
         {
-            TemplateEntity style = new TemplateEntity();
-            style.T_Id = tId;
-            style.Retrieve();
-            if (style.IsPersistent)
+            TemplateEntity template = new TemplateEntity();
+            template.T_Id = tId;
+            template.Retrieve();
+            if (template.IsPersistent)
             {
                 Transaction trans = new Transaction();
                 UpdateCriteria update = new UpdateCriteria(typeof(TemplateEntity));
                 Condition condition = update.GetNewCondition();
                 condition.AddNotEqualTo("T_Id", tId);
-                condition.AddEqualTo("T_Class", style.T_Class);
+                condition.AddEqualTo("T_Class", template.T_Class);
                 update.AddAttributeForUpdate("T_Using", false);
                 trans.AddUpdateCriteria(update);
-                style.T_Using = true;
-                trans.AddSaveObject(style);
+                template.T_Using = true;
+                trans.AddSaveObject(template);
                 trans.Process();
                 return true;
             }

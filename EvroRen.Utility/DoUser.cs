@@ -150,7 +150,7 @@ namespace EvroRen.Utility
                 cookie.Values["UserId"] = user.U_Id.ToString();
                 //设置Cookie有效时间
                 if (CookieTime > 0)
-                    cookie.Expires = DateTime.Now.AddDays((double)CookieTime);
+                    cookie.Expires = DateTime.Now.AddDays(CookieTime);
                 if (HttpContext.Current != null)
                     HttpContext.Current.Response.Cookies.Add(cookie);
                 user.Save();
